@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Computer entity served by the computer repository.
+  /// </summary>
+  public class Computer
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Feature flag read from the feature flags repository.
+  /// </summary>
+  public class FeatureFlag
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Location entity served by the location repository.
+  /// </summary>
+  public class Location
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Command queued for the remote agent of a computer.
+  /// </summary>
+  public class RemoteAgentCommand
+  {
+  }
+}

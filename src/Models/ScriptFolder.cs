@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Folder that holds scripts.
+  /// </summary>
+  public class ScriptFolder
+  {
+  }
+}

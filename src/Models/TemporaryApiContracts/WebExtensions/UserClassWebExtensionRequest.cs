@@ -1,0 +1,9 @@
+namespace EvvaLin.Models.TemporaryApiContracts.WebExtensions
+{
+  /// <summary>
+  /// Request that sends the web extensions of a user class.
+  /// </summary>
+  public class UserClassWebExtensionRequest
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Avatar of a user.
+  /// </summary>
+  public class UserAvatar
+  {
+  }
+}

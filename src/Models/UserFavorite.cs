@@ -1,0 +1,9 @@
+namespace EvvaLin.Models
+{
+  /// <summary>
+  /// Favourite of a user.
+  /// </summary>
+  public class UserFavorite
+  {
+  }
+}
