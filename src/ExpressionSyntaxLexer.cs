@@ -100,6 +100,11 @@ namespace EvvaLin.Repositories
           insideSingleQuotedString = !insideSingleQuotedString;
           currentToken.Append('\'');
         }
+        // inside a quoted string every character belongs to the token.
+        else if(insideDoubleQuotedString == true || insideSingleQuotedString == true)
+        {
+          currentToken.Append(c);
+        }
         // token ended definitely since we are not in the middle of a string and hit a space.
         else if(Char.IsWhiteSpace(c) == true && currentToken.Length > 0
           && insideDoubleQuotedString == false && insideSingleQuotedString == false)
@@ -144,8 +149,7 @@ namespace EvvaLin.Repositories
               continue;
             default:
 
-              // These break a token even inside quotes, so a quoted value that holds a comma or a
-              // parenthesis is split.
+              // These break a token outside quotes.
               if(c == ',' || c == '(' || c == ')' || c == '=')
               {
                 if(currentToken.Length > 0)
@@ -169,10 +173,6 @@ namespace EvvaLin.Repositories
                 }
 
                 Tokens.Add(newToken);
-              }
-              else if(insideDoubleQuotedString == true || insideSingleQuotedString == true)
-              {
-                currentToken.Append(c);
               }
               else if(Char.IsWhiteSpace(c) == false)
               {

@@ -122,5 +122,20 @@ namespace EvvaLin.Repositories.Tests
       }
     }
 
+    [Fact]
+    public void QuotedValuesStayWhole()
+    {
+      foreach(var (filter,expected) in new[] { ("name eq 'Smith, John'","(name eq 'Smith, John')"),("name eq \"f(x)=1\"","(name eq 'f(x)=1')"),
+        ("name eq 'a<b'","(name eq 'a<b')"),("name eq \"a>=b!\"","(name eq 'a>=b!')") })
+      {
+        var equal = Assert.IsType<BinaryExpression>(Expression.Create(filter));
+        Assert.IsType<ConstantExpression>(equal.Right);
+        Assert.Equal(expected,Text(equal));
+      }
+
+      var inList = Assert.IsType<BinaryExpression>(Expression.Create("name in ('a,b', 'c')"));
+      Assert.Equal(2,Assert.IsType<ListExpression>(inList.Right).Expressions.Count);
+      Assert.Equal("(name in ('a,b', 'c'))",Text(inList));
+    }
   }
 }
