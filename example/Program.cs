@@ -4,7 +4,7 @@ using EvvaLin.Repositories;
 namespace EvvaLin.Repositories.Example
 {
   /// <summary>
-  /// Parses the filter given as the first argument, reduces it and prints it back as text.
+  /// Parses the filter given on the command line, reduces it and prints it back as text.
   /// </summary>
   public static class Program
   {

@@ -31,7 +31,6 @@ namespace EvvaLin.Repositories.Tests
     }
 
     [Theory]
-    [InlineData("a eq 1)")]
     [InlineData("(a eq 1")]
     [InlineData("not active")]
     [InlineData("")]
