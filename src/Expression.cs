@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace EvvaLin.Repositories
 {
@@ -67,13 +68,13 @@ namespace EvvaLin.Repositories
     /// Formats a syntax string accordingly and creates an expression out of the specified syntax.
     /// </summary>
     /// <param name="format">Format for syntax.</param>
-    /// <param name="args">Variable sized arguments.</param>
+    /// <param name="args">Variable sized arguments, each inserted as a constant value.</param>
     /// <returns>Returns a new created expression.</returns>
     public static Expression Create(String format, params Object[] args)
     {
-      // Arguments are inserted as plain text before parsing, so quotes or operators inside them
-      // are parsed as syntax.
-      return Expression.Create(String.Format(format,args));
+      // Arguments are written as constants before they are inserted, so quotes or operators
+      // inside them stay part of the value.
+      return Expression.Create(String.Format(format,args.Select(arg => ExpressionSyntax.CreateExpressionString(new ConstantExpression(arg))).ToArray()));
     }
   }
 }

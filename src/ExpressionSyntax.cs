@@ -220,15 +220,16 @@ namespace EvvaLin.Repositories
           }
           else if(currentToken.Value.StartsWith("'") && currentToken.Value.EndsWith("'"))
           {
-            constantValue = currentToken.Value.Trim('\'');
+            // Only the outer quotes are removed; a doubled quote inside stands for one quote.
+            constantValue = currentToken.Value.Substring(1,Math.Max(currentToken.Value.Length - 2,0)).Replace("''","'");
           }
           // int
-          else if(int.TryParse(currentToken.Value, out int resultInt))
+          else if(int.TryParse(currentToken.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out int resultInt))
           {
             constantValue = resultInt;
           }
           // double
-          else if(double.TryParse(currentToken.Value, out double resultDouble))
+          else if(double.TryParse(currentToken.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double resultDouble))
           {
             constantValue = resultDouble;
           }
@@ -360,13 +361,11 @@ namespace EvvaLin.Repositories
           case ExpressionDataType.Double:
             return ((double)constant.Value).ToString(CultureInfo.InvariantCulture);
           case ExpressionDataType.String:
-            // The string is wrapped in single quotes as it is; quotes inside the value are not
-            // escaped.
-            return String.Format("'{0}'",constant.Value.ToString());
+            // The string is wrapped in single quotes; each quote inside the value is doubled.
+            return String.Format("'{0}'",constant.Value.ToString().Replace("'","''"));
           case ExpressionDataType.Date:
-            // The date is written with a literal 'Z' and the DateTime's own clock value; its Kind
-            // is not converted.
-            return ((DateTime)constant.Value).ToString("yyyy-MM-ddTHH:mm:ssZ");
+            // The date is converted to universal time, which the literal 'Z' stands for.
+            return ((DateTime)constant.Value).ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ",CultureInfo.InvariantCulture);
           default:
             throw new RepositoryException("Invalid data type for constant expression.");
         }

@@ -184,6 +184,12 @@ namespace EvvaLin.Repositories
         }
       }
 
+      // An operator character held at the end of the input is a token by itself.
+      if(isInTheMiddleOfDeterminingOperator == true)
+      {
+        Tokens.Add(CreateToken(lastOperatorChecker.ToString()));
+      }
+
       // Writes out the last token. An unclosed quote is not reported; its text becomes the final
       // token.
       if(currentToken.Length > 0)
@@ -318,10 +324,14 @@ namespace EvvaLin.Repositories
         }
       }
 
-      // An unclosed '(' left on the stack reaches the output here and is later read as a list
-      // marker or left over.
+      // An unclosed '(' left on the stack is a mismatch.
       while(stack.Count > 0)
       {
+        if(stack.Peek().Type == ExpressionSyntaxToken.TokenType.OpenParenthesis)
+        {
+          throw new Exception("Mismatched parenthesis.");
+        }
+
         outputQueue.Enqueue(stack.Pop());
       }
 

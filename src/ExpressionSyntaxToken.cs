@@ -97,8 +97,8 @@ namespace EvvaLin.Repositories
       { TokenType.Like,6 },
       { TokenType.In,15 },
       { TokenType.Not,5 },
-      { TokenType.And,1 },
-      { TokenType.Or,2 }
+      { TokenType.And,2 },
+      { TokenType.Or,1 }
     };
 
     /// <summary>

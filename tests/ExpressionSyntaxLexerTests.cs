@@ -35,6 +35,7 @@ namespace EvvaLin.Repositories.Tests
     {
       Assert.Equal("a 1 eq b ( 2 3 in or",Postfix("a eq 1 or b in (2, 3)"));
       Assert.Equal("a 1 eq b 2 eq or c 3 eq and",Postfix("(a eq 1 or b eq 2) and c eq 3"));
+      Assert.Equal("a 1 eq b 2 eq c 3 eq and or",Postfix("a eq 1 or b eq 2 and c eq 3"));
       Assert.Equal("a 'x' like not",Postfix("a not like 'x'"));
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using EvvaLin.Repositories;
 using Xunit;
 
@@ -28,6 +29,10 @@ namespace EvvaLin.Repositories.Tests
       var age = Assert.IsType<BinaryExpression>(and.Right);
       Assert.Equal(Expression.OperationType.GreaterThan,age.Operation);
       Assert.Equal(5,Assert.IsType<ConstantExpression>(age.Right).Value);
+
+      var argument = Assert.IsType<BinaryExpression>(Expression.Create("name eq {0}","'x' or a eq 1"));
+      Assert.Equal(Expression.OperationType.Equal,argument.Operation);
+      Assert.Equal("'x' or a eq 1",Assert.IsType<ConstantExpression>(argument.Right).Value);
     }
 
     [Theory]
@@ -78,7 +83,24 @@ namespace EvvaLin.Repositories.Tests
 
       Assert.Equal(expected,Text(Expression.Create(filter)));
       Assert.Equal(expected,Text(Expression.Create(expected)));
-      Assert.Equal("2024-01-02T03:04:05Z",Text(new ConstantExpression(new DateTime(2024,1,2,3,4,5))));
+      Assert.Equal("2024-01-02T03:04:05Z",Text(new ConstantExpression(new DateTime(2024,1,2,3,4,5,DateTimeKind.Utc))));
+      Assert.Equal("'it''s'",Text(new ConstantExpression("it's")));
+
+      var culture = CultureInfo.CurrentCulture;
+      var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+      comma.NumberFormat.NumberDecimalSeparator = ",";
+      comma.NumberFormat.NumberGroupSeparator = ".";
+      comma.DateTimeFormat.TimeSeparator = ".";
+      CultureInfo.CurrentCulture = comma;
+
+      try
+      {
+        Assert.Equal("((a eq 2.5) and (d eq 2024-01-02T03:04:05Z))",Text(Expression.Create("a eq 2.5 and d eq 2024-01-02T03:04:05Z")));
+      }
+      finally
+      {
+        CultureInfo.CurrentCulture = culture;
+      }
     }
 
     [Fact]
