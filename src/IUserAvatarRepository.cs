@@ -8,9 +8,9 @@ namespace EvvaLin.Repositories
     public interface IUserAvatarRepository : IRepository<UserAvatar>
     {
         /// <summary>
-        /// The token parameter is named none but is passed through like any token.
+        /// Lists the avatars of the given user.
         /// </summary>
-        Task<IEnumerable<UserAvatar>> GetAllByUserId(string userId, RepositoryQueryOptions repoOptions, CancellationToken none);
+        Task<IEnumerable<UserAvatar>> GetAllByUserId(string userId, RepositoryQueryOptions repoOptions, CancellationToken cancelToken);
         /// <summary>
         /// Blocking overload of the call above.
         /// </summary>
