@@ -154,15 +154,15 @@ namespace EvvaLin.Repositories
               {
                 if(currentToken.Length > 0)
                 {
-                  var ot = CreateToken(currentToken.ToString());
+                  var textToken = CreateToken(currentToken.ToString());
 
-                  if(ot == null)
+                  if(textToken == null)
                   {
                     throw new Exception();
                   }
 
                   currentToken.Clear();
-                  Tokens.Add(ot);
+                  Tokens.Add(textToken);
                 }
 
                 var newToken = CreateToken(c.ToString());
