@@ -121,7 +121,7 @@ namespace EvvaLin.Repositories
       {
         // Relies on Equal through Or being declared next to each other; a new operator outside
         // that range would not count as an operator.
-        if((int)Type >= (int)TokenType.Equal && (int)Type <= (int)TokenType.Or)
+        if(Type >= TokenType.Equal && Type <= TokenType.Or)
         {
           return true;
         }
