@@ -98,10 +98,7 @@ namespace EvvaLin.Repositories
         }
 
         // For example "active and (age > 5)" becomes "(active eq true) and (age > 5)".
-        var rightConstant = new ConstantExpression(true);
-        var rightBinary = new BinaryExpression(leftField, rightConstant, Expression.OperationType.Equal);
-
-        Left = rightBinary;
+        Left = new BinaryExpression(leftField, new ConstantExpression(true), Expression.OperationType.Equal);
       }
 
       // check for right side semantics if list expression.
